@@ -163,6 +163,7 @@ namespace image_translate
                                 LogHelper.WriteLine("开始下载数据");
                                 foreach (var item in data_items)
                                 {
+                                    Auto_Translate.progress += aThread_Parameter.progressDuty;
                                     LogHelper.WriteLine("errorCode=" + item.errorCode);
                                     LogHelper.WriteLine("源=" + item.sourceUrl);
                                     LogHelper.WriteLine("目标=" + item.url);
@@ -172,9 +173,9 @@ namespace image_translate
                                     // out of the decoded file name and used as a position in
                                     // file_names. This maps each returned image back to the local
                                     // file it was uploaded from.
-                                    var temp_id = filename_temp.Substring(filename_temp.IndexOf("renvolin_") + 10,
+                                    var temp_id = filename_temp.Substring(filename_temp.IndexOf("renvolin_") + 9,
                                         (filename_temp.IndexOf(".")) -
-                                        filename_temp.IndexOf("renvolin_") - 10);
+                                        filename_temp.IndexOf("renvolin_") - 9);
                                     // The translated image is saved under its original file name
                                     // inside the folder for this target language, overwriting any
                                     // file of the same name.
@@ -789,7 +790,7 @@ namespace image_translate
             // written first.
             if (init_event == 1)
             {
-                INIHelper.Write("翻译组件", "源语言", "cn");
+                INIHelper.Write("翻译组件", "源语言", "zh");
                 INIHelper.Write("翻译组件", "目标语言", "enl,thl");
                 INIHelper.Write("翻译组件", "路径", Environment.CurrentDirectory);
                 INIHelper.Write("用户信息", "手机号", "00000000000");
@@ -984,8 +985,8 @@ namespace image_translate
                 LogHelper.WriteLog(DateTime.Now.ToString() + ",服务器排队中...延长" + (temp_int*100) + "毫秒");
             }
 
-            // After ten polls the job is abandoned, even if the last reply was 0.
-            if (try_server_count <= 0)
+            // After ten polls the job is abandoned unless the last reply was 0.
+            if (temp_int != 0)
             {
                 Invoke(new EventHandler(delegate
                 {
@@ -1024,6 +1025,7 @@ namespace image_translate
                 return;
             }
 
+            var too_many_languages = false;
             if (responsedata != null && responsedata.id == 1)
             {
                 Invoke(new EventHandler(delegate
@@ -1054,10 +1056,15 @@ namespace image_translate
                                 textBox_LOG.AppendText(DateTime.Now + ",一次最多翻译3种模板语言,请最多选择3种语言~!");
                             }));
 
-                            return;
+                            too_many_languages = true;
                         }
                     }
                 }));
+            }
+
+            if (too_many_languages)
+            {
+                return;
             }
 
             Auto_Translate.server_Timer_id = 0;
@@ -1066,7 +1073,7 @@ namespace image_translate
             Auto_Translate.server_folder_name = Auto_Translate.cpuid + Convert.ToString(DotNet_Context_Env.GetTimeStamp());
             // Progress starts at 1. The uploads share 19.001 on top of it, and the translation
             // share is 80.001.
-            Auto_Translate.progress = Auto_Translate.progress + 1;
+            Auto_Translate.progress = 1;
             // The list is cleared so the Join loop below waits only for this run's upload threads.
             // The log count then equals the number of files.
             Auto_Translate.alist_of_Thread.Clear();
@@ -1319,8 +1326,7 @@ namespace image_translate
             
             
 
-            // Progress is forced to 100 at the end, because the shares add up to about 100.002 and
-            // not every path adds its share.
+            // Progress is forced to 100 at the end, because the shares add up to about 100.002.
             Auto_Translate.progress = 100;
             Invoke(new EventHandler(delegate
             {
@@ -1997,6 +2003,7 @@ namespace image_translate
             this.textBox_path_of_picture.Name = "textBox_path_of_picture";
             this.textBox_path_of_picture.Size = new System.Drawing.Size(354, 31);
             this.textBox_path_of_picture.TabIndex = 1;
+            this.textBox_path_of_picture.AllowDrop = true;
             this.textBox_path_of_picture.DragDrop += new System.Windows.Forms.DragEventHandler(this.textBox_path_of_picture_DragDrop);
             this.textBox_path_of_picture.DragEnter += new System.Windows.Forms.DragEventHandler(this.textBox_path_of_picture_DragEnter);
             // 
