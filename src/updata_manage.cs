@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 
@@ -22,7 +23,15 @@ namespace image_translate
 
         private void button_download_Click(object sender, EventArgs e)
         {
-            Process.Start(respond.download_url);
+            try
+            {
+                Process.Start(respond.download_url);
+            }
+            catch (Win32Exception)
+            {
+                // No browser on this machine: the user opens the link by hand.
+                MessageBox.Show("无法打开浏览器,请手动打开下载链接:" + respond.download_url);
+            }
         }
     }
 
