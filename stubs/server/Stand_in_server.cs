@@ -179,7 +179,7 @@ namespace image_translate_server
                 {
                     var bytes = answer as byte[] ?? Encoding.UTF8.GetBytes(answer as string ?? JsonConvert.SerializeObject(answer));
                     response.ContentType = answer is byte[] ? "application/octet-stream"
-                        : Encoding.UTF8.GetString(bytes).StartsWith("<") ? "text/html; charset=utf-8" : "text/plain; charset=utf-8";
+                        : (answer as string ?? "").StartsWith("<") ? "text/html; charset=utf-8" : "text/plain; charset=utf-8";
                     response.OutputStream.Write(bytes, 0, bytes.Length);
                 }
             }
