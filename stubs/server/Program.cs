@@ -1,4 +1,5 @@
-// Starts the stand-in server: image_translate_server.exe <port>
+// Starts the stand-in server: image_translate_server.exe <port>. It keeps its accounts in
+// accounts.json beside the exe.
 using System;
 using System.IO;
 using System.Threading;
@@ -11,7 +12,8 @@ namespace image_translate_server
         {
             var port = Convert.ToInt32(args[0]);
             var server = new Stand_in_server(port,
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server_data.json"));
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server_data.json"),
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.json"));
             server.Start();
             Console.WriteLine("stand-in server on http://127.0.0.1:" + port + "/");
             Thread.Sleep(Timeout.Infinite);

@@ -2,7 +2,8 @@
 // - the program's account server under /api/renrivik/V1/: registration page, logins, balance,
 //   quota (permission), queue, usage timer, news, offered version, how-to link, plans, uploads
 //   and show_image, payment orders. Orders always stay unpaid: only Mark_paid, a test's own
-//   in-process call, marks one paid. Accounts live in memory.
+//   in-process call, marks one paid. Accounts live in memory, and in their file when the
+//   constructor gets one: read at start, written back after each change.
 // - object storage for the OSS replacement under /oss/<bucket>/<key>: put, get, delete.
 // - the translation service for the Acs replacement at /alimt: its "translated" picture is a
 //   copy of the stored source picture; a source it does not hold gets an error code.
@@ -50,6 +51,7 @@ namespace image_translate_server
         public string uuid;
         public DateTime days_until;
         public int uses;
+        [JsonIgnore]
         public DateTime last_translate_call;
     }
 
@@ -73,12 +75,18 @@ namespace image_translate_server
         public readonly Queue<int> queue_waits = new Queue<int>();
         private readonly Dictionary<string, string> task_results = new Dictionary<string, string>();
         private readonly HttpListener listener = new HttpListener();
+        private readonly string accounts_path;
         private int timer_count;
 
-        public Stand_in_server(int port, string data_path)
+        public Stand_in_server(int port, string data_path, string accounts_path = null)
         {
             data = JsonConvert.DeserializeObject<Server_data>(File.ReadAllText(data_path, Encoding.UTF8));
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            this.accounts_path = accounts_path;
+            if (accounts_path != null && File.Exists(accounts_path))
+            {
+                JsonConvert.PopulateObject(File.ReadAllText(accounts_path, Encoding.UTF8), accounts);
+            }
         }
 
         public void Start()
@@ -124,6 +132,18 @@ namespace image_translate_server
                 account.days_until = (account.days_until > DateTime.Now ? account.days_until : DateTime.Now)
                     .AddDays(order.plan.days);
                 account.uses += order.plan.uses;
+                Save_accounts();
+            }
+        }
+
+        /// <summary>
+        /// Writes the accounts to their file, when the server has one. The caller holds the lock.
+        /// </summary>
+        private void Save_accounts()
+        {
+            if (accounts_path != null)
+            {
+                File.WriteAllText(accounts_path, JsonConvert.SerializeObject(accounts, Formatting.Indented), Encoding.UTF8);
             }
         }
 
@@ -325,6 +345,7 @@ namespace image_translate_server
                         if (user.days_until <= DateTime.Now)
                         {
                             user.uses--;
+                            Save_accounts();
                         }
 
                         return new Respond_data { id = 1, obj = Balance(user) };
@@ -434,6 +455,7 @@ namespace image_translate_server
                 referrer.uses += 3;
             }
 
+            Save_accounts();
             return Page("注册", "<p>注册成功,请在软件里登录</p>");
         }
     }
