@@ -9,4 +9,5 @@ server_pid=$!
 trap 'kill $server_pid' EXIT
 sleep 2
 export MONO_IOMAP=all ALIMT_ENDPOINT=http://127.0.0.1:8090/alimt
+export PATH="$PWD/stubs/browser:$PATH"
 mono src/bin/Debug/net48/image_translate.exe "$@"
