@@ -27,6 +27,8 @@ namespace image_translate
         public static string path_of_Translate_picture = String.Empty;
         public static string[] file_names;
         public static double progress;
+        // Upload and translation threads add their progress shares under this lock.
+        public static readonly object progress_lock = new object();
         public static List<Thread> alist_of_Thread = new List<Thread>();
         public static string cpuid;
         public static string server_folder_name;

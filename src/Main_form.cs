@@ -163,7 +163,10 @@ namespace image_translate
                                 LogHelper.WriteLine("开始下载数据");
                                 foreach (var item in data_items)
                                 {
-                                    Auto_Translate.progress += aThread_Parameter.progressDuty;
+                                    lock (Auto_Translate.progress_lock)
+                                    {
+                                        Auto_Translate.progress += aThread_Parameter.progressDuty;
+                                    }
                                     LogHelper.WriteLine("errorCode=" + item.errorCode);
                                     LogHelper.WriteLine("源=" + item.sourceUrl);
                                     LogHelper.WriteLine("目标=" + item.url);
@@ -185,9 +188,10 @@ namespace image_translate
                                     {
                                         try
                                         {
-                                            var webClient = new WebClient();
-
-                                            webClient.DownloadFile(item.url, filesavepathname);
+                                            using (var webClient = new WebClient())
+                                            {
+                                                webClient.DownloadFile(item.url, filesavepathname);
+                                            }
                                             Invoke(new EventHandler(delegate
                                             {
                                                 label_Progress.Text = "当前翻译进度:" + Auto_Translate.progress.ToString("f2") +
@@ -201,8 +205,17 @@ namespace image_translate
                                                                        aThread_Parameter.target);
                                             }));
                                         }
-                                        catch (Exception)
+                                        catch (Exception download_error)
                                         {
+                                            LogHelper.WriteLine(download_error.ToString());
+                                            Invoke(new EventHandler(delegate
+                                            {
+                                                textBox_LOG.AppendText(Environment.NewLine);
+                                                textBox_LOG.AppendText(DateTime.Now.ToString() + "文件" +
+                                                                       Path.GetFileName(filesavepathname) + "下载失败,从" +
+                                                                       aThread_Parameter.source + "到" +
+                                                                       aThread_Parameter.target + "," + download_error.Message);
+                                            }));
                                         }
                                     }
                                     else
@@ -299,8 +312,10 @@ namespace image_translate
                         try
                         {
                             
-                            var webClient = new WebClient();
-                            webClient.DownloadFile(response.Data.Url, target_save_path_and_file_name);
+                            using (var webClient = new WebClient())
+                            {
+                                webClient.DownloadFile(response.Data.Url, target_save_path_and_file_name);
+                            }
                             Invoke(new EventHandler(delegate
                             {
                                 label_Progress.Text = "当前翻译进度:" + Auto_Translate.progress.ToString("f2") + "%";
@@ -367,7 +382,10 @@ namespace image_translate
 
             // The progress share is added once, whether the file was translated or every attempt
             // failed.
-            Auto_Translate.progress += aThread_Parameter.progressDuty;
+            lock (Auto_Translate.progress_lock)
+            {
+                Auto_Translate.progress += aThread_Parameter.progressDuty;
+            }
         }
 
         /// <summary>
@@ -494,7 +512,7 @@ namespace image_translate
         private void button_start_trans_Click(object sender, EventArgs e)
         {
             // The button text doubles as the busy flag. Anything other than "开始翻译" means a start
-            // is already being handled.
+            // is already being handled or its job is still running.
             if (button_start_trans.Text != "开始翻译")
             {
                 textBox_LOG.AppendText(Environment.NewLine);
@@ -625,7 +643,7 @@ namespace image_translate
                     {
                         var fileInfo = new FileInfo(Auto_Translate.file_names[count]);
                         
-                        if (fileInfo.Length > 1024 * 1024 *1000 )
+                        if (fileInfo.Length > 1024 * 1024 )
                         {
                             textBox_LOG.AppendText(Environment.NewLine);
                             textBox_LOG.AppendText(DateTime.Now.ToString() + "文件:" + fileInfo.Name +
@@ -693,16 +711,27 @@ namespace image_translate
                 textBox_LOG.AppendText(DateTime.Now + "翻译引擎参数保存完成");
                 LogHelper.WriteLog(DateTime.Now.ToString() + "翻译引擎参数保存完成");
 
-                var thread_of_trans_image_manage = new Thread(Translate_mange_Thread_entity);
+                var thread_of_trans_image_manage = new Thread(delegate(object thread_data)
+                {
+                    try
+                    {
+                        Translate_mange_Thread_entity(thread_data);
+                    }
+                    finally
+                    {
+                        // The button stays busy until the job ends, so no second job runs beside it.
+                        Invoke(new EventHandler(delegate
+                        {
+                            button_start_trans.Text = "开始翻译";
+                            button_start_trans.Enabled = true;
+                        }));
+                    }
+                });
                 thread_of_trans_image_manage.Name = "翻译管理线程";
                 thread_of_trans_image_manage.IsBackground = true;
                 var thread_para = new Thread_Parameter();
                 thread_para.count_of_target = count_of_target_languages;
                 thread_of_trans_image_manage.Start(thread_para);
-                // The button is re-enabled as soon as the manager thread starts. The busy check
-                // above covers only this handler's own steps.
-                button_start_trans.Text = "开始翻译";
-                button_start_trans.Enabled = true;
             
         }
 
@@ -818,7 +847,7 @@ namespace image_translate
                 checkBox_enl.Checked = true;
             }
 
-            if (target.Contains("zh"))
+            if (target.Contains("zh,"))
             {
                 checkBox_zh.Checked = true;
             }
@@ -1365,10 +1394,9 @@ namespace image_translate
                 {
                     var new_form = new Propaganda_box(new_content.title, new_content.content,
                         new_content.Display_time);
-                    new_form.Show();
-                    // The box is non-modal, so this thread sleeps for the display time and stays
-                    // alive while it is shown.
-                    Thread.Sleep(new_content.Display_time * 1000);
+                    // The box closes itself after the display time; Application.Run handles its
+                    // window messages on this thread until then.
+                    Application.Run(new_form);
                 }
 
                 DotNet_Context_Env.last_News_id = latest_newsid;
@@ -1487,7 +1515,10 @@ namespace image_translate
             // logged.
             File.Delete(new_copy_pathname);
             // Progress advances for every file, whether or not its upload succeeded.
-            Auto_Translate.progress = Auto_Translate.progress + aThread_Parameter.progressDuty;
+            lock (Auto_Translate.progress_lock)
+            {
+                Auto_Translate.progress = Auto_Translate.progress + aThread_Parameter.progressDuty;
+            }
         }
 
         public void upload_file_Thread(object Threaddata)
@@ -1509,7 +1540,10 @@ namespace image_translate
          
             
             File.Delete(new_copy_pathname);
-            Auto_Translate.progress = Auto_Translate.progress + aThread_Parameter.progressDuty;
+            lock (Auto_Translate.progress_lock)
+            {
+                Auto_Translate.progress = Auto_Translate.progress + aThread_Parameter.progressDuty;
+            }
         }
 
 

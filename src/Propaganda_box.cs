@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace image_translate
@@ -9,34 +8,12 @@ namespace image_translate
     /// </summary>
     public partial class Propaganda_box : Form
     {
-        private bool on_own_thread;
-
         public Propaganda_box(string title, string content, int Display_time)
         {
             InitializeComponent();
             label_title.Text = title;
             label_content.Text = content;
             timer_close.Interval = Math.Max(1, Display_time * 1000);
-        }
-
-        /// <summary>
-        /// The box is shown from a thread that then sleeps without handling window messages, so it
-        /// runs its own message loop on a thread of its own, where it is painted and its timer runs.
-        /// </summary>
-        protected override void SetVisibleCore(bool value)
-        {
-            if (value && !on_own_thread)
-            {
-                on_own_thread = true;
-                var box_thread = new Thread(() => Application.Run(this));
-                box_thread.Name = "新闻窗口线程";
-                box_thread.IsBackground = true;
-                box_thread.SetApartmentState(ApartmentState.STA);
-                box_thread.Start();
-                return;
-            }
-
-            base.SetVisibleCore(value);
         }
 
         private void Propaganda_box_Load(object sender, EventArgs e)

@@ -217,10 +217,11 @@ namespace tests
         }
 
         /// <summary>
-        /// Sets the folder and the target languages and presses 开始翻译.
+        /// Waits for the end of the running job, sets the folder and the target languages and presses 开始翻译.
         /// </summary>
         public static void Translate(Main_form form, string path, params string[] target_boxes)
         {
+            Assert.True(Wait_until(() => Ui(() => Get<Button>(form, "button_start_trans").Enabled)));
             Ui(() =>
             {
                 Get<TextBox>(form, "textBox_path_of_picture").Text = path;

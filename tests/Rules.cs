@@ -123,11 +123,13 @@ namespace tests
         }
 
         [Fact]
-        public void A_second_run_starts_its_progress_again()
+        public void No_second_run_starts_beside_a_running_one_and_the_next_starts_its_progress_again()
         {
             var form = Start_logged_in();
             var path = Pictures("shoes", "a.png", "b.png");
             Translate(form, path, "enl");
+            Click(form, "button_start_trans_Click");
+            Assert.Contains("翻译引擎正在工作", Log(form));
             Assert.True(Wait_until(() => Log(form).Contains("翻译任务完成")));
             var seen = new List<string>();
             Translate(form, path, "enl");
