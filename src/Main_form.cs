@@ -1387,6 +1387,12 @@ namespace image_translate
             if (latest_newsid != 0 && latest_newsid != DotNet_Context_Env.last_News_id)
             {
                 var new_content = Auto_Translate.httpRequest_Get_news(latest_newsid);
+                // No item came back (the server failed or withdrew it), so nothing is recorded and
+                // the next start asks again.
+                if (new_content == null)
+                {
+                    return;
+                }
 
                 // The item is skipped once pubdate plus valid_left_days has passed. Its id is
                 // still recorded, so it is never shown later.

@@ -36,6 +36,7 @@ namespace tests
             var port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             server = new Stand_in_server(port, data_path);
+            server.data.news = null;
             server.Start();
             site = "http://127.0.0.1:" + port;
             Auto_Translate.protocol = "http://";
@@ -104,8 +105,9 @@ namespace tests
         {
             File.Delete(INIHelper.ini_path);
             File.Delete(LogHelper.log_path);
-            server.data = JsonConvert.DeserializeObject<Server_data>(File.ReadAllText(data_path));
-            server.data.news = null;
+            var data = JsonConvert.DeserializeObject<Server_data>(File.ReadAllText(data_path));
+            data.news = null;
+            server.data = data;
             server.accounts.Clear();
             server.orders.Clear();
             server.objects.Clear();
