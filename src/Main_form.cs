@@ -170,20 +170,20 @@ namespace image_translate
                                     LogHelper.WriteLine("errorCode=" + item.errorCode);
                                     LogHelper.WriteLine("源=" + item.sourceUrl);
                                     LogHelper.WriteLine("目标=" + item.url);
-                                    var uriz = new Uri(item.sourceUrl);
-                                    var filename_temp = HttpUtility.UrlDecode(uriz.Segments.Last());
+                                    var source_uri = new Uri(item.sourceUrl);
+                                    var filename_temp = HttpUtility.UrlDecode(source_uri.Segments.Last());
                                     // The index number inside the "renvolin_" object name is cut
                                     // out of the decoded file name and used as a position in
                                     // file_names. This maps each returned image back to the local
                                     // file it was uploaded from.
-                                    var temp_id = filename_temp.Substring(filename_temp.IndexOf("renvolin_") + 9,
+                                    var file_id = filename_temp.Substring(filename_temp.IndexOf("renvolin_") + 9,
                                         (filename_temp.IndexOf(".")) -
                                         filename_temp.IndexOf("renvolin_") - 9);
                                     // The translated image is saved under its original file name
                                     // inside the folder for this target language, overwriting any
                                     // file of the same name.
                                     var filesavepathname = Path.Combine(aThread_Parameter.folder_name,
-                                        Path.GetFileName(Auto_Translate.file_names[(Convert.ToInt32(temp_id))]));
+                                        Path.GetFileName(Auto_Translate.file_names[(Convert.ToInt32(file_id))]));
                                     if (item.errorCode == "200")
                                     {
                                         try
@@ -200,7 +200,7 @@ namespace image_translate
                                                 textBox_LOG.AppendText(DateTime.Now.ToString() +
                                                                        "文件" + Path.GetFileName(
                                                                            Auto_Translate.file_names[
-                                                                                   Convert.ToInt32(temp_id)]) +
+                                                                                   Convert.ToInt32(file_id)]) +
                                                                        "翻译成功,从" + aThread_Parameter.source + "到" +
                                                                        aThread_Parameter.target);
                                             }));
@@ -229,7 +229,7 @@ namespace image_translate
                                                                        "文件" +
                                                                        Path.GetFileName(
                                                                            Auto_Translate.file_names[
-                                                                               Convert.ToInt32(temp_id)]) + "翻译失败,从" +
+                                                                               Convert.ToInt32(file_id)]) + "翻译失败,从" +
                                                                        aThread_Parameter.source + "到" +
                                                                        aThread_Parameter.target + ",错误码=" +
                                                                        item.errorCode + ",对应服务器名=" +
@@ -547,76 +547,76 @@ namespace image_translate
                 INIHelper.Write("翻译组件", "路径", textBox_path_of_picture.Text);
                 // Saved as a comma-terminated list such as "th,ja,", which Main_form_Load reads
                 // back with Contains.
-                string temp_target_picture = String.Empty;
+                string target_languages = String.Empty;
                 var count_of_target_languages = 0;
                 if (checkBox_thl.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "th" + "," ;
+                    target_languages = target_languages + "th" + "," ;
                     count_of_target_languages = count_of_target_languages + 1;
                 }
 
                 if (checkBox_zh.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "zh" + ",";
+                    target_languages = target_languages + "zh" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
 
                 if (checkBox_jpl.Checked)
                 {
-                    temp_target_picture = temp_target_picture  + "ja" + ",";
+                    target_languages = target_languages  + "ja" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
 
                 if (checkBox_myl.Checked)
                 {
-                    temp_target_picture = temp_target_picture  + "ms" + ",";
+                    target_languages = target_languages  + "ms" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
 
                 if (checkBox_vnl.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "vi" + ",";
+                    target_languages = target_languages + "vi" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
                 if (checkBox_zh_TW.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "zh-TW" + ",";
+                    target_languages = target_languages + "zh-TW" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
 
                 if (checkBox_idl.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "id" + ",";
+                    target_languages = target_languages + "id" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
 
                 if (checkBox_enl.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "en" + ",";
+                    target_languages = target_languages + "en" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
                 
                 
                 if (checkBox_porl.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "pt" + ",";
+                    target_languages = target_languages + "pt" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
                 
                 if (checkBox_ru.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "ru" + ",";
+                    target_languages = target_languages + "ru" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
                 
                 if (checkBox_es.Checked)
                 {
-                    temp_target_picture = temp_target_picture + "es" + ",";
+                    target_languages = target_languages + "es" + ",";
                     count_of_target_languages = count_of_target_languages + 1;
                 }
                 
 
-                INIHelper.Write("翻译组件", "目标语言", temp_target_picture);
+                INIHelper.Write("翻译组件", "目标语言", target_languages);
 
 
                 if (Directory.Exists(textBox_path_of_picture.Text))
@@ -753,25 +753,25 @@ namespace image_translate
 
                 // With arguments, the first is taken as the id of an earlier process and the
                 // second as a path. Convert.ToInt32 throws on a non-numeric first argument.
-                var pressid = Convert.ToInt32(DotNet_Context_Env.start_up_args[0]);
+                var old_process_id = Convert.ToInt32(DotNet_Context_Env.start_up_args[0]);
                 var temppath = DotNet_Context_Env.start_up_args[1];
-                Process pressobj = null;
+                Process old_process = null;
                 try
                 {
-                    pressobj = Process.GetProcessById(pressid);
+                    old_process = Process.GetProcessById(old_process_id);
                 }
                 catch (Exception ex)
                 {
-                    pressobj = null;
+                    old_process = null;
                     LogHelper.WriteLine(ex.ToString());
                 }
 
-                if (pressobj != null)
+                if (old_process != null)
                 {
                     // The earlier process is only ended if its name contains "image_translate".
-                    if (pressobj.ProcessName.Contains("image_translate"))
+                    if (old_process.ProcessName.Contains("image_translate"))
                     {
-                        pressobj.Kill();
+                        old_process.Kill();
                         textBox_LOG.AppendText(Environment.NewLine);
                         textBox_LOG.AppendText(DateTime.Now.ToString() + "老进程销毁完成");
                     }
@@ -790,16 +790,16 @@ namespace image_translate
             // Only the first processor's ProcessorId is used.
             var mc = new ManagementClass("Win32_Processor");
             var moc = mc.GetInstances();
-            string Temp = null;
+            string processor_id = null;
             foreach (ManagementObject mo in moc)
             {
-                Temp = mo.Properties["ProcessorId"].Value.ToString();
+                processor_id = mo.Properties["ProcessorId"].Value.ToString();
                 mo.Dispose();
                 break;
             }
 
             // This id becomes Auto_Translate.cpuid at start and prefixes every OSS folder name.
-            DotNet_Context_Env.uuid = "LJ_" + Temp;
+            DotNet_Context_Env.uuid = "LJ_" + processor_id;
             var goodsinfothread = new Thread(get_goodsinfo_Thread);
 
             goodsinfothread.Name = "商品信息获取线程";
@@ -908,12 +908,12 @@ namespace image_translate
             DotNet_Context_Env.last_News_id = Convert.ToInt64(last_news_id);
 
             defaultvalue = "00000000000";
-            string celllno = INIHelper.Read("用户信息", "手机号", defaultvalue);
+            string saved_cell_no = INIHelper.Read("用户信息", "手机号", defaultvalue);
             // "00000000000" is the placeholder for "not logged in". Any other stored number
             // restores the saved session without asking for the password.
-            if (celllno != "00000000000")
+            if (saved_cell_no != "00000000000")
             {
-                DotNet_Context_Env.cell_No = celllno;
+                DotNet_Context_Env.cell_No = saved_cell_no;
 
                 defaultvalue = "0";
                 string password =
@@ -982,15 +982,15 @@ namespace image_translate
         public void Translate_mange_Thread_entity(object arg)
         {
             Thread_Parameter thread_parameter = (Thread_Parameter)arg;
-            var temp_int = -1;
+            var queue_reply = -1;
             var try_server_count = 10;
             // The queue call returns -1 when the server is unreachable, 0 when this client may
             // start, or a positive wait in 100 ms units.
-            while (try_server_count > 0 && temp_int != 0)
+            while (try_server_count > 0 && queue_reply != 0)
             {
                 try_server_count--;
-                temp_int = Auto_Translate.httpRequest_queue_up();
-                if (temp_int == -1)
+                queue_reply = Auto_Translate.httpRequest_queue_up();
+                if (queue_reply == -1)
                 {
                     Invoke(new EventHandler(delegate
                     {
@@ -1000,27 +1000,27 @@ namespace image_translate
                     return;
                 }
 
-                if (temp_int > 0)
+                if (queue_reply > 0)
                 {
                     // For example, a reply of 25 waits 2500 ms before asking again.
-                    Thread.Sleep(temp_int *100);
+                    Thread.Sleep(queue_reply *100);
                     Invoke(new EventHandler(delegate
                     {
                         textBox_LOG.AppendText(Environment.NewLine);
-                        textBox_LOG.AppendText(DateTime.Now + ",服务器排队中...延长" + (temp_int*100) + "毫秒");
+                        textBox_LOG.AppendText(DateTime.Now + ",服务器排队中...延长" + (queue_reply*100) + "毫秒");
                     }));
                 }
 
-                LogHelper.WriteLog(DateTime.Now.ToString() + ",服务器排队中...延长" + (temp_int*100) + "毫秒");
+                LogHelper.WriteLog(DateTime.Now.ToString() + ",服务器排队中...延长" + (queue_reply*100) + "毫秒");
             }
 
             // After ten polls the job is abandoned unless the last reply was 0.
-            if (temp_int != 0)
+            if (queue_reply != 0)
             {
                 Invoke(new EventHandler(delegate
                 {
                     textBox_LOG.AppendText(Environment.NewLine);
-                    textBox_LOG.AppendText(DateTime.Now + ",服务器排队中...出问题" + temp_int + "秒");
+                    textBox_LOG.AppendText(DateTime.Now + ",服务器排队中...出问题" + queue_reply + "秒");
                 }));
                 return;
             }
@@ -1062,13 +1062,13 @@ namespace image_translate
                     textBox_LOG.AppendText(Environment.NewLine);
                     textBox_LOG.AppendText(DateTime.Now + responsedata.obj);
                     this.Text = "AI图片翻译助手(用户:" + DotNet_Context_Env.cell_No + ")_" + responsedata.obj;
-                    var i = responsedata.obj;
+                    var balance_text = responsedata.obj;
                     // The balance text is expected to hold "天数:<days>,次数:<count>". For example
                     // "天数:45,次数:12" gives days 45 from between the two markers and count 12 from
                     // after "次数:" to the end. Convert.ToInt32 throws if either piece is not a
                     // plain number.
-                    var count_str = i.Substring(i.IndexOf("次数:") + 3, i.Length - i.IndexOf("次数:") - 3);
-                    var days_str = i.Substring(i.IndexOf("天数:") + 3, i.IndexOf(",次数") - i.IndexOf("天数:") - 3);
+                    var count_str = balance_text.Substring(balance_text.IndexOf("次数:") + 3, balance_text.Length - balance_text.IndexOf("次数:") - 3);
+                    var days_str = balance_text.Substring(balance_text.IndexOf("天数:") + 3, balance_text.IndexOf(",次数") - balance_text.IndexOf("天数:") - 3);
 
 
                     int count = Convert.ToInt32(count_str);
@@ -1371,9 +1371,9 @@ namespace image_translate
         /// </summary>
         public void updatamanage_Thread(object Threaddata)
         {
-            var temp_button_url = (updata_respond)Threaddata;
+            var response_updata = (updata_respond)Threaddata;
             Thread.Sleep(4000);
-            var new_form = new updata_manage(DotNet_Context_Env.soft_version, temp_button_url);
+            var new_form = new updata_manage(DotNet_Context_Env.soft_version, response_updata);
             new_form.ShowDialog();
         }
 
@@ -1413,12 +1413,12 @@ namespace image_translate
 
         public void get_goodsinfo_Thread(object Threaddata)
         {
-            var temp_value = Auto_Translate.httpRequest_Get_learning_url();
-            if (temp_value != null)
+            var learning_url = Auto_Translate.httpRequest_Get_learning_url();
+            if (learning_url != null)
             {
                 Invoke(new EventHandler(delegate
                 {
-                    linkLabel_how_to_use.Tag = temp_value;
+                    linkLabel_how_to_use.Tag = learning_url;
                 }));
             }
 
@@ -1430,10 +1430,10 @@ namespace image_translate
             // update dialog.
             if (response_updata != null && response_updata.Target_version != DotNet_Context_Env.soft_version)
             {
-                var goodsinfothread = new Thread(updatamanage_Thread);
-                goodsinfothread.Name = "升级管理线程";
-                goodsinfothread.IsBackground = true;
-                goodsinfothread.Start(response_updata);
+                var updatamanagethread = new Thread(updatamanage_Thread);
+                updatamanagethread.Name = "升级管理线程";
+                updatamanagethread.IsBackground = true;
+                updatamanagethread.Start(response_updata);
             }
 
 
@@ -1645,12 +1645,12 @@ namespace image_translate
 
             if (DotNet_Context_Env.alist_ofgood_info!=null)
             {
-                foreach (var sigle_good_info in DotNet_Context_Env.alist_ofgood_info)
+                foreach (var single_good_info in DotNet_Context_Env.alist_ofgood_info)
                 {
-                    if (good_type == sigle_good_info.goodid)
+                    if (good_type == single_good_info.goodid)
                     {
-                        good_describe = sigle_good_info.describe;
-                        good_price = sigle_good_info.price;
+                        good_describe = single_good_info.describe;
+                        good_price = single_good_info.price;
                         break;
                     }
                 }
@@ -1722,10 +1722,10 @@ namespace image_translate
             loginthread.Name = "登录线程";
             loginthread.IsBackground = true;
 
-            var athread = new Thread_Parameter();
-            athread.cell_no = textBox_cell_no.Text.Trim();
-            athread.password = textBox_password.Text.Trim();
-            loginthread.Start(athread);
+            var login_para = new Thread_Parameter();
+            login_para.cell_no = textBox_cell_no.Text.Trim();
+            login_para.password = textBox_password.Text.Trim();
+            loginthread.Start(login_para);
         }
 
         private void button_changeuser_Click(object sender, EventArgs e)
@@ -1757,15 +1757,15 @@ namespace image_translate
             // Only the AES-encrypted MD5 of the password is sent and stored. The same value is
             // kept in memory as Password.
             var aes_password = AES.Encrypt(DotNet_Context_Env.UserMd5(temp_thread_para.password), AES.AES_KEY);
-            var respoonsedata = Auto_Translate.httpRequest_UserLogin(temp_thread_para.cell_no, aes_password);
-            if (respoonsedata.id == 1)
+            var login_responsedata = Auto_Translate.httpRequest_UserLogin(temp_thread_para.cell_no, aes_password);
+            if (login_responsedata.id == 1)
             {
                 INIHelper.Write("用户信息", "手机号", temp_thread_para.cell_no);
                 INIHelper.Write("用户信息", "AES密码的MD5", aes_password);
                 // The account UUID is everything after "UUID=" in the reply. It feeds the referral
                 // link and the QR code.
-                var index = respoonsedata.obj.IndexOf("UUID=") + 5;
-                var UUID_str = respoonsedata.obj.Substring(index);
+                var index = login_responsedata.obj.IndexOf("UUID=") + 5;
+                var UUID_str = login_responsedata.obj.Substring(index);
                 INIHelper.Write("用户信息", "UUID", UUID_str);
                 DotNet_Context_Env.cell_No = temp_thread_para.cell_no;
                 DotNet_Context_Env.Password = aes_password;
@@ -1808,7 +1808,7 @@ namespace image_translate
                 Invoke(new EventHandler(delegate
                 {
                     textBox_LOG.AppendText(Environment.NewLine);
-                    textBox_LOG.AppendText(DateTime.Now + "返回错误id=" + respoonsedata.id + " " + respoonsedata.obj);
+                    textBox_LOG.AppendText(DateTime.Now + "返回错误id=" + login_responsedata.id + " " + login_responsedata.obj);
                 }));
             }
         }
