@@ -103,7 +103,7 @@ namespace image_translate
         /// id 1 and the balance when this run is allowed (it may use one of the uses), another id
         /// and the reason when refused, null when the server can't be reached.
         /// </summary>
-        public static Respond_data httpRequest_user_Permission_query1()
+        public static Respond_data httpRequest_user_Permission_query()
         {
             var values = user_values();
             values.Add("cpuid", cpuid);

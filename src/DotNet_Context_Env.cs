@@ -59,7 +59,7 @@ namespace image_translate
         /// <summary>
         /// Deletes every file and folder inside the folder; the folder itself stays.
         /// </summary>
-        public static void Delect_Dir(string path)
+        public static void Delete_Dir(string path)
         {
             var directory = new DirectoryInfo(path);
             foreach (var file in directory.GetFiles())

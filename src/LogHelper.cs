@@ -19,10 +19,5 @@ namespace image_translate
                 File.AppendAllText(log_path, text + Environment.NewLine, Encoding.UTF8);
             }
         }
-
-        public static void WriteLog(string text)
-        {
-            WriteLine(text);
-        }
     }
 }

@@ -59,7 +59,7 @@ namespace image_translate
                 {
                     // The old folder and everything in it are removed, so earlier results for that
                     // language are lost.
-                    DotNet_Context_Env.Delect_Dir(folder_name);
+                    DotNet_Context_Env.Delete_Dir(folder_name);
                     Directory.Delete(folder_name, true);
                     // A short pause between deleting and recreating the same path.
                     Thread.Sleep(10);
@@ -392,7 +392,7 @@ namespace image_translate
         /// Starts the batch translation thread for one target language, passing every file's object
         /// URL in a single request.
         /// </summary>
-        public void star_Translate_thread2(int count_of_target_languages, string target)
+        public void start_Translate_thread2(int count_of_target_languages, string target)
         {
             var translatethread = new Thread(Picture_translation_Thread2);
             translatethread.Name = "第2代批量翻译线程" + target;
@@ -476,7 +476,7 @@ namespace image_translate
         /// <summary>
         /// Starts the single-image translation thread for file j into one target language.
         /// </summary>
-        public void star_Translate_thread(int j, int count_of_target_languages, string target)
+        public void start_Translate_thread(int j, int count_of_target_languages, string target)
         {
             var translatethread = new Thread(Picture_translation_Thread);
             translatethread.Name = "第" + j + "个图片" + target + "翻译线程";
@@ -524,7 +524,7 @@ namespace image_translate
             button_start_trans.Enabled = false;
             Auto_Translate.cpuid = DotNet_Context_Env.uuid;
 
-                LogHelper.WriteLog(DateTime.Now.ToString() + "翻译键按下");
+                LogHelper.WriteLine(DateTime.Now.ToString() + "翻译键按下");
 
                 Auto_Translate.path_of_Translate_picture = textBox_path_of_picture.Text;
                 if (Auto_Translate.path_of_Translate_picture == "" ||
@@ -628,7 +628,7 @@ namespace image_translate
                         textBox_LOG.AppendText(Environment.NewLine);
                         textBox_LOG.AppendText(DateTime.Now.ToString() + "图片文件夹" + textBox_path_of_picture.Text +
                                                "里面图片太多,一次最多翻译20张 请移除部分文件 下次翻译");
-                        LogHelper.WriteLog(DateTime.Now.ToString() + "图片文件夹" + textBox_path_of_picture.Text +
+                        LogHelper.WriteLine(DateTime.Now.ToString() + "图片文件夹" + textBox_path_of_picture.Text +
                                            "里面图片太多,一次最多翻译20张 请移除部分文件 下次翻译");
                         button_start_trans.Text = "开始翻译";
                         button_start_trans.Enabled = true;
@@ -709,13 +709,13 @@ namespace image_translate
 
                 textBox_LOG.AppendText(Environment.NewLine);
                 textBox_LOG.AppendText(DateTime.Now + "翻译引擎参数保存完成");
-                LogHelper.WriteLog(DateTime.Now.ToString() + "翻译引擎参数保存完成");
+                LogHelper.WriteLine(DateTime.Now.ToString() + "翻译引擎参数保存完成");
 
                 var thread_of_trans_image_manage = new Thread(delegate(object thread_data)
                 {
                     try
                     {
-                        Translate_mange_Thread_entity(thread_data);
+                        Translate_manage_Thread_entity(thread_data);
                     }
                     finally
                     {
@@ -812,7 +812,7 @@ namespace image_translate
             Newsthread.Name = "新闻获取线程";
             Newsthread.IsBackground = true;
             Newsthread.Start();
-            LogHelper.WriteLog("Main_form_Load");
+            LogHelper.WriteLine("Main_form_Load");
             var defaultvalue = "1";
 
             // An init result of 1 means the settings file was just created, so default values are
@@ -979,7 +979,7 @@ namespace image_translate
         /// all files, start one translation thread per language, wait, then delete the uploaded
         /// objects. UI updates go through Invoke.
         /// </summary>
-        public void Translate_mange_Thread_entity(object arg)
+        public void Translate_manage_Thread_entity(object arg)
         {
             Thread_Parameter thread_parameter = (Thread_Parameter)arg;
             var queue_reply = -1;
@@ -1011,7 +1011,7 @@ namespace image_translate
                     }));
                 }
 
-                LogHelper.WriteLog(DateTime.Now.ToString() + ",服务器排队中...延长" + (queue_reply*100) + "毫秒");
+                LogHelper.WriteLine(DateTime.Now.ToString() + ",服务器排队中...延长" + (queue_reply*100) + "毫秒");
             }
 
             // After ten polls the job is abandoned unless the last reply was 0.
@@ -1025,7 +1025,7 @@ namespace image_translate
                 return;
             }
 
-            var responsedata = Auto_Translate.httpRequest_user_Permission_query1();
+            var responsedata = Auto_Translate.httpRequest_user_Permission_query();
 
 
             if (responsedata == null)
@@ -1229,7 +1229,7 @@ namespace image_translate
                                        "等语言");
             }));
 
-            // The star_Translate_thread2 calls add to this list, so it must be emptied before they
+            // The start_Translate_thread2 calls add to this list, so it must be emptied before they
             // run and joined after.
             Auto_Translate.alist_of_Thread.Clear();
             Invoke(new EventHandler(delegate
@@ -1243,58 +1243,58 @@ namespace image_translate
             // English.
             if (checkBox_thl.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "th");
+                start_Translate_thread2(temp_count, "th");
             }
 
             if (checkBox_myl.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "ms");
+                start_Translate_thread2(temp_count, "ms");
             }
 
             if (checkBox_vnl.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "vi");
+                start_Translate_thread2(temp_count, "vi");
             }
 
             if (checkBox_zh_TW.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "zh-TW");
+                start_Translate_thread2(temp_count, "zh-TW");
             }
 
             if (checkBox_jpl.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "ja");
+                start_Translate_thread2(temp_count, "ja");
             }
 
             if (checkBox_idl.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "id");
+                start_Translate_thread2(temp_count, "id");
             }
 
             if (checkBox_enl.Checked && radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "en");
+                start_Translate_thread2(temp_count, "en");
             }
 
             if (checkBox_zh.Checked && !radioButton_cn.Checked)
             {
-                star_Translate_thread2(temp_count, "zh");
+                start_Translate_thread2(temp_count, "zh");
             }
             
             // Portuguese, Russian and Spanish are sent for either source language.
             if (checkBox_porl.Checked)
             {
-                star_Translate_thread2(temp_count, "pt");
+                start_Translate_thread2(temp_count, "pt");
             }
             
             if (checkBox_ru.Checked)
             {
-                star_Translate_thread2(temp_count, "ru");
+                start_Translate_thread2(temp_count, "ru");
             }
             
             if (checkBox_es.Checked )
             {
-                star_Translate_thread2(temp_count, "es");
+                start_Translate_thread2(temp_count, "es");
             }
 
             

@@ -88,7 +88,7 @@ namespace tests
             Auto_Translate.alist_of_Thread.Clear();
             Directory.CreateDirectory(path + "_ja");
             form.upload_file_Thread(new Thread_Parameter { id = 0, file_name_needupload = Auto_Translate.file_names[0] });
-            Ui(() => form.star_Translate_thread(0, 1, "ja"));
+            Ui(() => form.start_Translate_thread(0, 1, "ja"));
             Auto_Translate.alist_of_Thread.ForEach(thread => thread.Join());
             Assert.Equal("picture a.png", File.ReadAllText(Path.Combine(path + "_ja", "a.png")));
             Assert.Contains("a.png翻译成功,从zh到ja", Log(form));
