@@ -183,7 +183,7 @@ namespace image_translate
                                     // inside the folder for this target language, overwriting any
                                     // file of the same name.
                                     var filesavepathname = Path.Combine(aThread_Parameter.folder_name,
-                                        Path.GetFileName(Auto_Translate.file_names[(Convert.ToInt32(file_id))]));
+                                        Path.GetFileName(Auto_Translate.file_names[Convert.ToInt32(file_id)]));
                                     if (item.errorCode == "200")
                                     {
                                         try
@@ -296,7 +296,6 @@ namespace image_translate
                 GetImageTranslateResponse response = null;
                 try
                 {
-                    response = null;
                     // The semaphore limits how many threads call the translate API at once. Every
                     // path after WaitOne must Release exactly once, including both catch blocks.
                     Auto_Translate.Semaphore_Translate.WaitOne();
@@ -527,8 +526,7 @@ namespace image_translate
                 LogHelper.WriteLine(DateTime.Now.ToString() + "翻译键按下");
 
                 Auto_Translate.path_of_Translate_picture = textBox_path_of_picture.Text;
-                if (Auto_Translate.path_of_Translate_picture == "" ||
-                    Auto_Translate.path_of_Translate_picture == String.Empty)
+                if (Auto_Translate.path_of_Translate_picture == String.Empty)
                 {
                     button_start_trans.Text = "开始翻译";
                     button_start_trans.Enabled = true;
@@ -636,7 +634,6 @@ namespace image_translate
                     }
 
                     var count = 0;
-                    var error_count = 0;
                     var error_count_not_support_files = 0;
                     var check_is_all_conform = true;
                     for (count = 0; count < Auto_Translate.file_names.Length; count++)
@@ -962,8 +959,8 @@ namespace image_translate
             }
             else
             {
-                // Not logged in: switch to the login tab, index 2.
-                tabControl_main.SelectedIndex = 2;
+                // Not logged in: switch to the login tab.
+                tabControl_main.SelectedTab = tabPage_login;
                 button_login.Enabled = true;
                 textBox_cell_no.Enabled = true;
                 textBox_password.Enabled = true;
@@ -1048,7 +1045,7 @@ namespace image_translate
                     textBox_LOG.AppendText(Environment.NewLine);
                     textBox_LOG.AppendText(DateTime.Now + responsedata.obj + ",请充值");
                     this.Text = "AI图片翻译助手(用户:" + DotNet_Context_Env.cell_No + ")_" + responsedata.obj;
-                    tabControl_main.SelectedIndex = 1;
+                    tabControl_main.SelectedTab = tabPage_recharge;
                 }));
 
                 return;
@@ -1319,15 +1316,13 @@ namespace image_translate
             var list_obj = new List<string>();
 
             var index_0 = 0;
-            var temp_server_url = string.Empty;
 
             // Keys are rebuilt with the same "renvolin_" + index + extension pattern the uploads
             // used. If that pattern changes in one place, objects are left behind.
             for (index_0 = 0; index_0 < Auto_Translate.file_names.Length; index_0++)
             {
                 var extendfilename = Path.GetExtension(Auto_Translate.file_names[index_0]);
-                temp_server_url = server_folder_name + "renvolin_" + index_0 + extendfilename;
-                list_obj.Add(temp_server_url);
+                list_obj.Add(server_folder_name + "renvolin_" + index_0 + extendfilename);
             }
             // Quiet mode makes the result list only the keys that failed to delete.
             var quiet = true;
@@ -1570,8 +1565,8 @@ namespace image_translate
 
             if (dlg_result == DialogResult.OK)
             {
-                textBox_path_of_picture.Text = dirdlg.SelectedPath.ToString();
-                Auto_Translate.path_of_Translate_picture = dirdlg.SelectedPath.ToString();
+                textBox_path_of_picture.Text = dirdlg.SelectedPath;
+                Auto_Translate.path_of_Translate_picture = dirdlg.SelectedPath;
                 INIHelper.Write("翻译组件", "路径", Auto_Translate.path_of_Translate_picture);
             }
             else if (dlg_result != DialogResult.Cancel)
@@ -1689,7 +1684,7 @@ namespace image_translate
             LinkLabelLinkClickedEventArgs e)
         {
             linkLabel_new_user.LinkVisited = true;
-            System.Diagnostics.Process.Start("IEXPLORE.EXE", Auto_Translate.get_user_reg_link());
+            Process.Start("IEXPLORE.EXE", Auto_Translate.get_user_reg_link());
         }
 
         private void button_copy_link_Click(object sender, EventArgs e)
